@@ -5,7 +5,7 @@ namespace find11x4p
     /// <summary>
     /// One row per finished game, which SQLite-net stores as its own table.
     /// </summary>
-    public class LiderlikTable4Multi
+    public partial class LiderlikTable4Multi
     {
         /// <summary>
         /// SQLite assigns this key on insert, so zero means the row is not saved yet; SaveItemAsync

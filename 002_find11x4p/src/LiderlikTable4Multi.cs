@@ -5,11 +5,8 @@ namespace find11x4p
     /// <summary>
     /// One stored row per game result: the local player's score and three opponents' scores.
     /// </summary>
-    public class LiderlikTable4Multi
+    public partial class LiderlikTable4Multi
     {
-		[PrimaryKey, AutoIncrement]
-		public int Bar4MultiPuanID { get; set; }
-		public int SizPuan { get; set; }
 		public int P1RakipPuan { get; set; }
 		public int P2RakipPuan { get; set; }
 		public int P3RakipPuan { get; set; }
