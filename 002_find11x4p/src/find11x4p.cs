@@ -130,8 +130,8 @@ namespace find11x4p
                                             // Result layout: slots 0 and 1 hold the two cards kof
                                             // reports as summing to 11, and slot 2 comes from
                                             // kof.EnBuyukDegerliKart.
-                                            if (kof.SayilarToplami11Mi(ilkBilKartLst.KartGetir(index2),
-                                                ilkBilKartLst.KartGetir(index3)))
+                                            if (kof.SayilarToplami11Mi(ilkBilKartLst.KartGetir(index1),
+                                                ilkBilKartLst.KartGetir(index2)))
                                             {
                                                 secilenKartlarDizisi[0] = index1;
                                                 secilenKartlarDizisi[1] = index2;
@@ -150,8 +150,8 @@ namespace find11x4p
 
                                                 return secilenKartlarDizisi;
                                             }
-                                            else if (kof.SayilarToplami11Mi(ilkBilKartLst.KartGetir(index1),
-                                                ilkBilKartLst.KartGetir(index2)))
+                                            else if (kof.SayilarToplami11Mi(ilkBilKartLst.KartGetir(index2),
+                                                ilkBilKartLst.KartGetir(index3)))
                                             {
                                                 secilenKartlarDizisi[0] = index3;
                                                 secilenKartlarDizisi[1] = index2;
@@ -340,7 +340,7 @@ namespace find11x4p
                                                     secilenKartlarDizisi[1] = kof.EnBuyukDegerliKart(ilkBilKartLst,
                                                         secilenKartlarDizisi[0], index3, index2);
                                                     secilenKartlarDizisi[2] = kof.EnKucukDegerliKart(ilkBilKartLst,
-                                                        index1, index2, index3);
+                                                        secilenKartlarDizisi[0], secilenKartlarDizisi[1], index3);
 
                                                     return secilenKartlarDizisi;
                                                 }
@@ -355,7 +355,7 @@ namespace find11x4p
                                                     secilenKartlarDizisi[1] = kof.EnKucukDegerliKart(ilkBilKartLst,
                                                         secilenKartlarDizisi[0], index3, index2);
                                                     secilenKartlarDizisi[2] = kof.EnBuyukDegerliKart(ilkBilKartLst,
-                                                        index1, index2, index3);
+                                                        secilenKartlarDizisi[0], secilenKartlarDizisi[1], index3);
 
                                                     return secilenKartlarDizisi;
                                                 }
@@ -370,7 +370,7 @@ namespace find11x4p
                                                     secilenKartlarDizisi[1] = kof.EnBuyukDegerliKart(ilkBilKartLst,
                                                         secilenKartlarDizisi[0], index3, index2);
                                                     secilenKartlarDizisi[2] = kof.EnBuyukDegerliKart(ilkBilKartLst,
-                                                        index1, index2, index3);
+                                                        secilenKartlarDizisi[0], secilenKartlarDizisi[1], index3);
 
                                                     return secilenKartlarDizisi;
                                                 }
@@ -903,7 +903,7 @@ namespace find11x4p
                     }
                     else if (SayilarToplami11Mi(kart1, kart3))
                     {
-                        deger = 10 + kart1.GetDeger() * kart3.GetDeger() * 10;
+                        deger = kart1.GetDeger() * kart3.GetDeger() * 10;
                     }
                     else
                     {
