@@ -17,6 +17,7 @@ namespace find11x4p.Host
         readonly MainThread mainThread = new MainThread();
         AlertArguments question;
         Page shown;
+        bool dropping;
 
         public PhoneHost(TextWriter output)
         {
@@ -68,10 +69,12 @@ namespace find11x4p.Host
                 {
                     // A phone shows the new main page alone.
                     var navigation = App.MainPage.Navigation;
+                    dropping = true;
                     while (navigation.ModalStack.Count > 0)
                     {
                         navigation.PopModalAsync(false);
                     }
+                    dropping = false;
                     Show();
                 }
             };
@@ -113,10 +116,6 @@ namespace find11x4p.Host
             if (navigation.ModalStack.Count > 0)
             {
                 navigation.PopModalAsync(false);
-            }
-            else if (shown.Navigation.NavigationStack.Count > 1)
-            {
-                shown.Navigation.PopAsync(false);
             }
             else
             {
@@ -160,7 +159,7 @@ namespace find11x4p.Host
         void Show()
         {
             var page = Top;
-            if (page == shown)
+            if (dropping || page == shown)
             {
                 return;
             }
