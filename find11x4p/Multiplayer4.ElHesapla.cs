@@ -9,7 +9,7 @@ using Plugin.Multilingual;
 namespace find11x4p
 {
     public partial class Multiplayer4 : ContentPage
-    { /* StartClass Multiplayer4*/
+    {
 
         /// <summary>
         /// Scores the final hand, which PuanHesapla doubles because SonElMi is already true. It
@@ -1037,6 +1037,6 @@ namespace find11x4p
 
         }
 
-    }/* EndClass Multiplayer4*/
+    }
 
 }
