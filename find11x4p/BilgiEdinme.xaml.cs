@@ -41,13 +41,13 @@ namespace find11x4p {
 
 
             // Unlike the website link, the privacy policy link is the same for every language.
-            videoSiteLink.Text = "https://en.gamestudio.example/privacy-policy";
-            Xamarin.Forms.TapGestureRecognizer videoTap = new Xamarin.Forms.TapGestureRecognizer();
-            videoTap.Tapped += (s, e) =>
+            privacyPolicyLink.Text = "https://en.gamestudio.example/privacy-policy";
+            Xamarin.Forms.TapGestureRecognizer privacyPolicyTap = new Xamarin.Forms.TapGestureRecognizer();
+            privacyPolicyTap.Tapped += (s, e) =>
             {
                 Xamarin.Essentials.Launcher.OpenAsync(new System.Uri((s as Xamarin.Forms.Label).Text));
             };
-            videoSiteLink.GestureRecognizers.Add(videoTap);
+            privacyPolicyLink.GestureRecognizers.Add(privacyPolicyTap);
         }
         
         /// <summary>

@@ -343,14 +343,14 @@ namespace find11x4p
         }
         /// <summary>
         /// The tap flag is cleared before any work and restored on the last line, so every path
-        /// through the switch must reach S.ResumeTap.
+        /// through the switch must reach TapGuard.ResumeTap.
         /// </summary>
         public void Kart_Clicked(object sender, EventArgs e)
         {
-            if (!S.AllowTap)
+            if (!TapGuard.AllowTap)
                 return;
 
-            S.AllowTap = false;
+            TapGuard.AllowTap = false;
             ImageButton img;
             // CommandParameter must hold the button's own position in insanKartlar (0..16). The
             // same number indexes both the hand and the button list.
@@ -406,7 +406,7 @@ namespace find11x4p
                     ElHesaplaBtn.IsEnabled = true;
                     break;
             }
-            S.ResumeTap();
+            TapGuard.ResumeTap();
         }
         /// <summary>
         /// The tapped hand button is cleared and disabled here. InsanKartImgSrcRemove then sets its

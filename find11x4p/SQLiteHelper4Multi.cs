@@ -35,11 +35,11 @@ namespace find11x4p
                 return db.InsertAsync(lBoard);
             }
         }
-        public Task<int> DeleteItemAsync(LiderlikTable4Multi leBo)
+        public Task<int> DeleteItemAsync(LiderlikTable4Multi lBoard)
         {
-            return db.DeleteAsync(leBo);
+            return db.DeleteAsync(lBoard);
         }
-        public Task<List<LiderlikTable4Multi>> Test() 
+        public Task<List<LiderlikTable4Multi>> GetAllItemsAsync()
         {
             return db.Table<LiderlikTable4Multi>().ToListAsync();
         }
@@ -50,7 +50,7 @@ namespace find11x4p
         /// <summary>
         /// Sorting by key puts newer games first, since keys grow with each insert.
         /// </summary>
-        public Task<List<LiderlikTable4Multi>> Son5Oyunlar()
+        public Task<List<LiderlikTable4Multi>> Son10Oyunlar()
         {
             return db.Table<LiderlikTable4Multi>().Take(10).OrderByDescending(c => c.Bar4MultiPuanID).ToListAsync();
         }

@@ -23,7 +23,7 @@ namespace find11x4p
             base.OnAppearing();
             listView.HasUnevenRows = true;
             
-            List<LiderlikTable4Multi> puanList = await App.SQLiteDb4Multi.Son5Oyunlar();
+            List<LiderlikTable4Multi> puanList = await App.SQLiteDb4Multi.Son10Oyunlar();
             // A null result leaves the previous ItemsSource in place; an empty list just shows the
             // header row.
             if (puanList != null)

@@ -15,7 +15,7 @@ namespace find11x4p.Tests
             {
                 var output = new StringWriter();
                 var host = Phone.Start(output);
-                var lastSaved = App.SQLiteDb4Multi.Son5Oyunlar().Result.Select(row => row.Bar4MultiPuanID).DefaultIfEmpty().Max();
+                var lastSaved = App.SQLiteDb4Multi.Son10Oyunlar().Result.Select(row => row.Bar4MultiPuanID).DefaultIfEmpty().Max();
                 host.Handle("multiplayer4Btn");
                 var game = Assert.IsType<Multiplayer4>(host.Top);
 
@@ -44,7 +44,7 @@ namespace find11x4p.Tests
                 for (int wait = 0; wait < 200 && saved == null; wait++)
                 {
                     Thread.Sleep(50);
-                    saved = App.SQLiteDb4Multi.Son5Oyunlar().Result.FirstOrDefault(row => row.Bar4MultiPuanID > lastSaved);
+                    saved = App.SQLiteDb4Multi.Son10Oyunlar().Result.FirstOrDefault(row => row.Bar4MultiPuanID > lastSaved);
                 }
                 Assert.NotNull(saved);
                 Assert.Equal(shown, new[] { saved.SizPuan, saved.P1RakipPuan, saved.P2RakipPuan, saved.P3RakipPuan });

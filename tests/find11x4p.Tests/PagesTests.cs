@@ -99,7 +99,7 @@ namespace find11x4p.Tests
                     try
                     {
                         host.Handle("webSiteLink");
-                        host.Handle("videoSiteLink");
+                        host.Handle("privacyPolicyLink");
                     }
                     finally
                     {

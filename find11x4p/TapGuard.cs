@@ -4,7 +4,7 @@ namespace find11x4p
     /// Tap guard of the game page: Kart_Clicked ignores taps while AllowTap is false and lets them
     /// through again with ResumeTap once its card is laid.
     /// </summary>
-    public static class S
+    public static class TapGuard
     {
         public static bool AllowTap { get; set; } = true;
 
