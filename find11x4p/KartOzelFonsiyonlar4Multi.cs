@@ -29,23 +29,23 @@ namespace find11x4p
             return false;
         }
         /// <summary>
-        /// Scans slots 0 to 16 and returns the first unplayed card, other than i1 and j2, that
-        /// shares i1's suit and beats x3's value; it is the first such card, not the largest, and
-        /// x3 comes back when none qualifies.
+        /// Scans slots 0 to 16 and returns the first unplayed card, other than index1 and index2,
+        /// that shares index1's suit and beats index3's value; it is the first such card, not the
+        /// largest, and index3 comes back when none qualifies.
         /// </summary>
-        public int EnBuyukDegerliKart(El4Multi enBilKartLst, int i1, int j2, int x3)
+        public int EnBuyukDegerliKart(El4Multi enBilKartLst, int index1, int index2, int index3)
         {
-            // Starts from x3's value, so only a strictly higher card can replace it.
-            int maxDeger = enBilKartLst.KartGetir(x3).GetDeger();
+            // Starts from index3's value, so only a strictly higher card can replace it.
+            int maxDeger = enBilKartLst.KartGetir(index3).GetDeger();
             int enBuyuk;
 
             for (int i = 0; i < 17; i++)
             {
                 if (enBilKartLst.OynandiMi(i) == false)
                 {
-                    if (i != i1 && i != j2)
+                    if (i != index1 && i != index2)
                     {
-                        if (enBilKartLst.KartGetir(i).GetTip().Equals(enBilKartLst.KartGetir(i1).GetTip()))
+                        if (enBilKartLst.KartGetir(i).GetTip().Equals(enBilKartLst.KartGetir(index1).GetTip()))
                         {
                             if (maxDeger<enBilKartLst.KartGetir(i).GetDeger())
                             {
@@ -59,27 +59,27 @@ namespace find11x4p
                     }
                 }   
             }
-            return x3;
+            return index3;
         }
 
          /// <summary>
-         /// Like EnBuyukDegerliKart but returns the first unplayed card, other than i1 and j2,
-         /// whose value is below x3's, with no suit check.
+         /// Like EnBuyukDegerliKart but returns the first unplayed card, other than index1 and
+         /// index2, whose value is below index3's, with no suit check.
          /// </summary>
-         public int EnKucukDegerliKart(El4Multi enBilKartLst, int i1, int j2, int x3)
+         public int EnKucukDegerliKart(El4Multi enBilKartLst, int index1, int index2, int index3)
         {
-            int maxDeger = enBilKartLst.KartGetir(x3).GetDeger();
+            int maxDeger = enBilKartLst.KartGetir(index3).GetDeger();
             int enBuyuk;
 
             for (int i = 0; i < 17; i++)
             {
                 if (enBilKartLst.OynandiMi(i) == false)
                 {
-                    if (i != i1 && i != j2)
+                    if (i != index1 && i != index2)
                     {
                         // Equals is reference equality here since Kart4Multi does not override it,
-                        // so only the very same object as x3 is skipped.
-                        if (!enBilKartLst.KartGetir(i).Equals(enBilKartLst.KartGetir(x3)))
+                        // so only the very same object as index3 is skipped.
+                        if (!enBilKartLst.KartGetir(i).Equals(enBilKartLst.KartGetir(index3)))
                         {
                             if (maxDeger>enBilKartLst.KartGetir(i).GetDeger())
                             {
@@ -93,7 +93,7 @@ namespace find11x4p
                     }
                 }   
             }
-            return x3;
+            return index3;
         }
 
         public bool UcuAyniCinsMI(Kart4Multi kart1, Kart4Multi kart2, Kart4Multi kart3)

@@ -20,7 +20,7 @@ namespace find11x4p
         {
             // Only Turkish gets its own text. Every other UI language, including English, uses the
             // English strings.
-            string cultureInfo = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            string currentLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
             PuanHesapla();
 
@@ -31,56 +31,56 @@ namespace find11x4p
             P2lbRakipPuan = P2bilToplamPuan;
             P3lbRakipPuan = P3bilToplamPuan;            
 
-            string toastMessage;
-            if (cultureInfo == "tr")
+            string standingsMessage;
+            if (currentLanguage == "tr")
             {
-                toastMessage = "Sizin Puanınız : " + insToplamPuan.ToString() + "\n" + "  1.Oyuncu Puanı :  " + P1bilToplamPuan.ToString() + "\n" +
+                standingsMessage = "Sizin Puanınız : " + insToplamPuan.ToString() + "\n" + "  1.Oyuncu Puanı :  " + P1bilToplamPuan.ToString() + "\n" +
                     "  2.Oyuncu Puanı :  " + P2bilToplamPuan.ToString() + "\n" + "  3.Oyuncu Puanı :  " + P3bilToplamPuan.ToString();
             }
-            else if (cultureInfo == "en")
+            else if (currentLanguage == "en")
             {
-                toastMessage = "Your Score :  " + insToplamPuan.ToString() + "\n" + "  1.Player Score :  " + P1bilToplamPuan.ToString() + "\n" +
+                standingsMessage = "Your Score :  " + insToplamPuan.ToString() + "\n" + "  1.Player Score :  " + P1bilToplamPuan.ToString() + "\n" +
                     "  2.Player Score :  " + P2bilToplamPuan.ToString() + "\n" + "  3.Player Score :  " + P3bilToplamPuan.ToString();
             }
             else
             {
-                toastMessage = "Your Score :  " + insToplamPuan.ToString() + "\n" + "  1.Player Score :  " + P1bilToplamPuan.ToString() + "\n" +
+                standingsMessage = "Your Score :  " + insToplamPuan.ToString() + "\n" + "  1.Player Score :  " + P1bilToplamPuan.ToString() + "\n" +
                     "  2.Player Score :  " + P2bilToplamPuan.ToString() + "\n" + "  3.Player Score :  " + P3bilToplamPuan.ToString();
             }
 
-            string toastTitleMessage;
+            string resultMessage;
             // The human loses only by being strictly below all three computer players, and wins
             // only by being strictly above all three. Any tie with the top or bottom score falls
             // through to the neither-won-nor-lost message.
             if (insToplamPuan < P1bilToplamPuan && insToplamPuan < P2bilToplamPuan && insToplamPuan < P3bilToplamPuan)
             {
-                if (cultureInfo == "tr")
-                    toastTitleMessage = "  ÜZGÜNÜZ! BİLGİSAYAR  KAZANDI";
-                else if (cultureInfo == "en")
-                    toastTitleMessage = "SORRY YOUR COMPUTER WON";
+                if (currentLanguage == "tr")
+                    resultMessage = "  ÜZGÜNÜZ! BİLGİSAYAR  KAZANDI";
+                else if (currentLanguage == "en")
+                    resultMessage = "SORRY YOUR COMPUTER WON";
                 else
-                    toastTitleMessage = "SORRY YOUR COMPUTER WON";
+                    resultMessage = "SORRY YOUR COMPUTER WON";
             }
             else if (insToplamPuan > P1bilToplamPuan && insToplamPuan > P2bilToplamPuan && insToplamPuan > P3bilToplamPuan)
             {
-                if (cultureInfo == "tr")
-                    toastTitleMessage = "  TEBRİKLER! OYUNU  SİZ KAZANDINIZ.";
-                else if (cultureInfo == "en")
-                    toastTitleMessage = "CONGRATULATIONS! YOU WON THE GAME";
+                if (currentLanguage == "tr")
+                    resultMessage = "  TEBRİKLER! OYUNU  SİZ KAZANDINIZ.";
+                else if (currentLanguage == "en")
+                    resultMessage = "CONGRATULATIONS! YOU WON THE GAME";
                 else
-                    toastTitleMessage = "CONGRATULATIONS! YOU WON THE GAME";
+                    resultMessage = "CONGRATULATIONS! YOU WON THE GAME";
             }
             else
             {
-                if (cultureInfo == "tr")
-                    toastTitleMessage = "  OYUNU NE KAZANDINIZ NEDE KAYBETTİNİZ!";
-                else if (cultureInfo == "en")
-                    toastTitleMessage = "YOU WON'T WIN AND LOSE THE GAME";
+                if (currentLanguage == "tr")
+                    resultMessage = "  OYUNU NE KAZANDINIZ NEDE KAYBETTİNİZ!";
+                else if (currentLanguage == "en")
+                    resultMessage = "YOU WON'T WIN AND LOSE THE GAME";
                 else
-                    toastTitleMessage = "YOU WON'T WIN AND LOSE THE GAME";
+                    resultMessage = "YOU WON'T WIN AND LOSE THE GAME";
             }
 
-            InfoGameOver(toastMessage, toastTitleMessage);
+            InfoGameOver(standingsMessage, resultMessage);
         }
 
         /// <summary>
@@ -88,24 +88,24 @@ namespace find11x4p
         /// returns at once and the alerts are queued one after the other, not shown in sequence by
         /// this code.
         /// </summary>
-        public void InfoGameOver(string toastMessage, string toastTitleMessage)
+        public void InfoGameOver(string standingsMessage, string resultMessage)
         {
-            string cultureInfo = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            string currentLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
-            if (cultureInfo == "tr")
+            if (currentLanguage == "tr")
             {
-                var okBtn = DisplayAlert("Oyun Sonu Puan Durumu", toastMessage, "Tamam");
-                var okTitleBtn = DisplayAlert("OYUN BİTTİ", toastTitleMessage, "Tamam");
+                var okBtn = DisplayAlert("Oyun Sonu Puan Durumu", standingsMessage, "Tamam");
+                var okTitleBtn = DisplayAlert("OYUN BİTTİ", resultMessage, "Tamam");
             }
-            else if (cultureInfo == "en")
+            else if (currentLanguage == "en")
             {
-                var okBtn = DisplayAlert("End of game standings", toastMessage, "OK");
-                var okTitleBtn = DisplayAlert("GAME OVER", toastTitleMessage, "OK");
+                var okBtn = DisplayAlert("End of game standings", standingsMessage, "OK");
+                var okTitleBtn = DisplayAlert("GAME OVER", resultMessage, "OK");
             }
             else
             {
-                var okBtn = DisplayAlert("End of game standings", toastMessage, "OK");
-                var okTitleBtn = DisplayAlert("GAME OVER", toastTitleMessage, "OK");
+                var okBtn = DisplayAlert("End of game standings", standingsMessage, "OK");
+                var okTitleBtn = DisplayAlert("GAME OVER", resultMessage, "OK");
             }
         }
 

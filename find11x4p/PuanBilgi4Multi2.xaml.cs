@@ -28,16 +28,16 @@ namespace find11x4p
                 {
                 // The stack is copied first so that RemovePage inside the loop does not change the
                 // collection being walked.
-                List<Page> pg4m = Navigation.NavigationStack.ToList();
-                foreach (var Man in pg4m)
+                List<Page> pages = Navigation.NavigationStack.ToList();
+                foreach (var page in pages)
                 {
-                string manType = Man.GetType().Name;
+                string pageType = page.GetType().Name;
 
                 // The count is taken from that copy, so it stays the same as pages are removed,
                 // and every PuanTablosu4Multi page in the stack is removed, not only the first.
-                if (string.Compare(manType, "PuanTablosu4Multi", System.StringComparison.OrdinalIgnoreCase) == 0 && pg4m.Count > 1)
+                if (string.Compare(pageType, "PuanTablosu4Multi", System.StringComparison.OrdinalIgnoreCase) == 0 && pages.Count > 1)
                 {
-                Navigation.RemovePage(Man);
+                Navigation.RemovePage(page);
                         }
                     }
                 }

@@ -33,11 +33,11 @@ namespace find11x4p
             listView.HasUnevenRows = true;
             // Queries the database on every appearance, so results saved on other pages show up
             // when the user comes back.
-            List<LiderlikTable4Multi> puanList2 = await App.SQLiteDb4Multi.GetItemsAsync();
+            List<LiderlikTable4Multi> puanList = await App.SQLiteDb4Multi.GetItemsAsync();
             // A null result leaves the previous ItemsSource in place instead of clearing the list.
-            if (puanList2 != null)
+            if (puanList != null)
             {
-                listView.ItemsSource = puanList2;
+                listView.ItemsSource = puanList;
             }
         }
 
@@ -75,8 +75,8 @@ namespace find11x4p
             // thread.
             Device.BeginInvokeOnMainThread(async () =>
             {
-                string currentLanguage2 = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
-                if (currentLanguage2 == "tr")
+                string currentLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+                if (currentLanguage == "tr")
                 {
                     bool result = await DisplayAlert("ÇIKIŞ!", "Çıkmak İstiyormusunuz?", "EVET", "HAYIR");
                     if (result == true)
@@ -87,7 +87,7 @@ namespace find11x4p
                             closer.XCloseApplication();
                     }
                 }
-                else if (currentLanguage2 == "en")
+                else if (currentLanguage == "en")
                 {
                     bool result = await DisplayAlert("EXIT!", "Do You Want To Exit?", "YES", "NO");
                     if (result == true)

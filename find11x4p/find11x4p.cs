@@ -27,7 +27,7 @@ namespace find11x4p
         /// cards. If all five fail, which only happens when fewer than three cards are unplayed,
         /// the result is null and callers must handle that.
         /// </summary>
-        public int[] BilgisayarDusunSec(El4Multi bilgisayarKartSec)
+        public int[] BilgisayarDusunSec(El4Multi bilgisayarEli)
         {
             secilenKartlarDizisi = new int[3];
             // Set to false either once a search succeeds or after the fifth search has run.
@@ -38,35 +38,35 @@ namespace find11x4p
                 switch (kontrol)
                 {
                     case 1:
-                        secilenKartlarDizisi = AraKart1(bilgisayarKartSec);
+                        secilenKartlarDizisi = AraKart1(bilgisayarEli);
                         if (!IsNullOrEmpty(secilenKartlarDizisi))
                         {
                             tekrarDongu = false;
                         }
                         break;
                     case 2:
-                        secilenKartlarDizisi = AraKart2(bilgisayarKartSec);
+                        secilenKartlarDizisi = AraKart2(bilgisayarEli);
                         if (!IsNullOrEmpty(secilenKartlarDizisi))
                         {
                             tekrarDongu = false;
                         }
                         break;
                     case 3:
-                        secilenKartlarDizisi = AraKart3(bilgisayarKartSec);
+                        secilenKartlarDizisi = AraKart3(bilgisayarEli);
                         if (!IsNullOrEmpty(secilenKartlarDizisi))
                         {
                             tekrarDongu = false;
                         }
                         break;
                     case 4:
-                        secilenKartlarDizisi = AraKart4(bilgisayarKartSec);
+                        secilenKartlarDizisi = AraKart4(bilgisayarEli);
                         if (!IsNullOrEmpty(secilenKartlarDizisi))
                         {
                             tekrarDongu = false;
                         }
                         break;
                     case 5:
-                        secilenKartlarDizisi = AraKart5(bilgisayarKartSec);
+                        secilenKartlarDizisi = AraKart5(bilgisayarEli);
                         if (!IsNullOrEmpty(secilenKartlarDizisi))
                         {
                             tekrarDongu = false;
@@ -464,7 +464,7 @@ namespace find11x4p
         /// </summary>
         public Deste4Multi()
         {
-            KartlariDagit();
+            KartlariOlustur();
             HelpFunctions.Shuffle<Kart4Multi>(kartlarArray);
         }
         /// <summary>
@@ -472,7 +472,7 @@ namespace find11x4p
         /// 20, 30, 40 and 100 in each suit (16). That makes 54 cards, and the double deck holds
         /// 108.
         /// </summary>
-        public void KartlariDagit() // destedeki kartları oluşturur
+        public void KartlariOlustur() // destedeki kartları oluşturur
         {
             kartlarArray = new List<Kart4Multi>();
             string tip;
@@ -805,9 +805,9 @@ namespace find11x4p
 
             // 1, 2 or 3 names the card whose suit differs from the other two. 0 means all three
             // suits differ.
-            int filHangisi = HangisiFarkliCins(kart1, kart2, kart3);
+            int farkliHangisi = HangisiFarkliCins(kart1, kart2, kart3);
 
-            if (filHangisi == 1)
+            if (farkliHangisi == 1)
             {
                 if (JokerMi(kart1))
                 {
@@ -867,7 +867,7 @@ namespace find11x4p
                 }
             }//---------------------------------kart1 farklı
 
-            if (filHangisi == 2)
+            if (farkliHangisi == 2)
             {
                 if (JokerMi(kart2))
                 {
@@ -919,7 +919,7 @@ namespace find11x4p
                 }
             }//------------------------------kart2 farklı
 
-            if (filHangisi == 3)
+            if (farkliHangisi == 3)
             {
                 if (JokerMi(kart3))
                 {
@@ -1290,16 +1290,16 @@ namespace find11x4p
     /// </summary>
     class Puan4Multi
     {
-        public ITipPuan4Multi _toplamPuan;
+        public ITipPuan4Multi tipPuan;
 
-        public Puan4Multi(ITipPuan4Multi _toplamPuan)
+        public Puan4Multi(ITipPuan4Multi tipPuan)
         {
-            this._toplamPuan = _toplamPuan;
+            this.tipPuan = tipPuan;
         }
 
         public int KtPuan4Multi(Kart4Multi kart1, Kart4Multi kart2, Kart4Multi kart3)
         {
-            int deger = _toplamPuan.KtPuan4Multi(kart1, kart2, kart3);
+            int deger = tipPuan.KtPuan4Multi(kart1, kart2, kart3);
             return deger;
         }
     }
