@@ -37,7 +37,6 @@ namespace find11x4p
         {
             // Starts from index3's value, so only a strictly higher card can replace it.
             int maxDeger = enBilKartLst.KartGetir(index3).GetDeger();
-            int enBuyuk;
 
             for (int i = 0; i < 17; i++)
             {
@@ -49,10 +48,7 @@ namespace find11x4p
                         {
                             if (maxDeger<enBilKartLst.KartGetir(i).GetDeger())
                             {
-                                maxDeger = enBilKartLst.KartGetir(i).GetDeger();
-                                enBuyuk = i;
-                                return enBuyuk;
-
+                                return i;
                             }
                         }
 
@@ -68,8 +64,7 @@ namespace find11x4p
          /// </summary>
          public int EnKucukDegerliKart(El4Multi enBilKartLst, int index1, int index2, int index3)
         {
-            int maxDeger = enBilKartLst.KartGetir(index3).GetDeger();
-            int enBuyuk;
+            int minDeger = enBilKartLst.KartGetir(index3).GetDeger();
 
             for (int i = 0; i < 17; i++)
             {
@@ -81,12 +76,9 @@ namespace find11x4p
                         // so only the very same object as index3 is skipped.
                         if (!enBilKartLst.KartGetir(i).Equals(enBilKartLst.KartGetir(index3)))
                         {
-                            if (maxDeger>enBilKartLst.KartGetir(i).GetDeger())
+                            if (minDeger>enBilKartLst.KartGetir(i).GetDeger())
                             {
-                                maxDeger = enBilKartLst.KartGetir(i).GetDeger();
-                                enBuyuk = i;
-                                return enBuyuk;
-
+                                return i;
                             }
                         }
 

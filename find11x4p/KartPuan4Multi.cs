@@ -21,8 +21,6 @@ namespace find11x4p
         /// </summary>
         public int ToplamPuan()
         {
-			int x;
-			
 			Puan4Multi puan;
 			if (kof.UcuAyniCinsMI(kart1, kart2, kart3))
 			{
@@ -36,8 +34,7 @@ namespace find11x4p
 			{
 				puan = new Puan4Multi(new HepsiFarkliCins4Multi());
 			}
-			x = puan.KtPuan4Multi(kart1, kart2, kart3);
-			return x;
+			return puan.KtPuan4Multi(kart1, kart2, kart3);
         }
 
 

@@ -94,18 +94,18 @@ namespace find11x4p
 
             if (currentLanguage == "tr")
             {
-                var okBtn = DisplayAlert("Oyun Sonu Puan Durumu", standingsMessage, "Tamam");
-                var okTitleBtn = DisplayAlert("OYUN BİTTİ", resultMessage, "Tamam");
+                DisplayAlert("Oyun Sonu Puan Durumu", standingsMessage, "Tamam");
+                DisplayAlert("OYUN BİTTİ", resultMessage, "Tamam");
             }
             else if (currentLanguage == "en")
             {
-                var okBtn = DisplayAlert("End of game standings", standingsMessage, "OK");
-                var okTitleBtn = DisplayAlert("GAME OVER", resultMessage, "OK");
+                DisplayAlert("End of game standings", standingsMessage, "OK");
+                DisplayAlert("GAME OVER", resultMessage, "OK");
             }
             else
             {
-                var okBtn = DisplayAlert("End of game standings", standingsMessage, "OK");
-                var okTitleBtn = DisplayAlert("GAME OVER", resultMessage, "OK");
+                DisplayAlert("End of game standings", standingsMessage, "OK");
+                DisplayAlert("GAME OVER", resultMessage, "OK");
             }
         }
 
@@ -725,7 +725,7 @@ namespace find11x4p
             // the value plus ranking bonus, then adds that to the running totals and writes the
             // per-round and total figures to the page.
             int[] arrElPuanlari = new int[4];
-            int[] fark = new int[4];
+            int[] fark;
             int insFark = 0;
             int P1BilFark = 0;
             int P2BilFark = 0;
@@ -910,31 +910,23 @@ namespace find11x4p
             // Builds a score object from the human's three selected card values and returns its
             // total as the raw hand value. The same is done for each computer player below.
             insKartPuan = new KartPuan4Multi(elinsKartPuan1, elinsKartPuan2, elinsKartPuan3);
-            int insToplamBoliyorMu = insKartPuan.ToplamPuan();
-
-            return insToplamBoliyorMu;
+            return insKartPuan.ToplamPuan();
         }
         /* Seçilen üç kartýn problar yardýmýyla toplam puanlamasýnýn izlendiði fonksiyon */
         public int P1GoBilPuanTable()
         {
             P1bilKartPuan = new KartPuan4Multi(P1elbilKartPuan1, P1elbilKartPuan2, P1elbilKartPuan3);
-            int P1bilToplamBoliyorMu = P1bilKartPuan.ToplamPuan();
-
-            return P1bilToplamBoliyorMu;
+            return P1bilKartPuan.ToplamPuan();
         }
         public int P2GoBilPuanTable()
         {
             P2bilKartPuan = new KartPuan4Multi(P2elbilKartPuan1, P2elbilKartPuan2, P2elbilKartPuan3);
-            int P2bilToplamBoliyorMu = P2bilKartPuan.ToplamPuan();
-
-            return P2bilToplamBoliyorMu;
+            return P2bilKartPuan.ToplamPuan();
         }
         public int P3GoBilPuanTable()
         {
             P3bilKartPuan = new KartPuan4Multi(P3elbilKartPuan1, P3elbilKartPuan2, P3elbilKartPuan3);
-            int P3bilToplamBoliyorMu = P3bilKartPuan.ToplamPuan();
-
-            return P3bilToplamBoliyorMu;
+            return P3bilKartPuan.ToplamPuan();
         }
         #endregion
         /// <summary>

@@ -235,7 +235,6 @@ namespace find11x4p
         public void BilgisayarinSectigiKartlar()
         {
             bilgisayarkartSecP1 = new BilgisayarKartSec4Multi();
-            indexSecilenBilgisayarKartP1 = new int[3];
             indexSecilenBilgisayarKartP1 = bilgisayarkartSecP1.BilgisayarDusunSec(bilgisayarP1);
             if (!bilgisayarkartSecP1.IsNullOrEmpty(indexSecilenBilgisayarKartP1))
             {
@@ -245,7 +244,6 @@ namespace find11x4p
             }
 
             bilgisayarkartSecP2 = new BilgisayarKartSec4Multi();
-            indexSecilenBilgisayarKartP2 = new int[3];
             indexSecilenBilgisayarKartP2 = bilgisayarkartSecP2.BilgisayarDusunSec(bilgisayarP2);
             if (!bilgisayarkartSecP2.IsNullOrEmpty(indexSecilenBilgisayarKartP2))
             {
@@ -255,7 +253,6 @@ namespace find11x4p
             }
 
             bilgisayarkartSecP3 = new BilgisayarKartSec4Multi();
-            indexSecilenBilgisayarKartP3 = new int[3];
             indexSecilenBilgisayarKartP3 = bilgisayarkartSecP3.BilgisayarDusunSec(bilgisayarP3);
             if (!bilgisayarkartSecP3.IsNullOrEmpty(indexSecilenBilgisayarKartP3))
             {
@@ -330,7 +327,7 @@ namespace find11x4p
             else if (ortaSizKart2.Source == null)
             { _clickedIndex = 2; }
             else if (ortaSizKart3.Source == null)
-            { _clickedIndex = 3; return _clickedIndex; }
+            { _clickedIndex = 3; }
             else
             { _clickedIndex = 0; }
             return _clickedIndex;
@@ -338,8 +335,7 @@ namespace find11x4p
 
         public string InsanKartResimStr(int i)
         {
-            string str = insan.KartGetir(i).ToStr() + ".png";
-            return str;
+            return insan.KartGetir(i).ToStr() + ".png";
         }
         /// <summary>
         /// The tap flag is cleared before any work and restored on the last line, so every path
@@ -351,12 +347,10 @@ namespace find11x4p
                 return;
 
             TapGuard.AllowTap = false;
-            ImageButton img;
+            ImageButton img = (ImageButton)sender;
             // CommandParameter must hold the button's own position in insanKartlar (0..16). The
             // same number indexes both the hand and the button list.
-            string str = ((ImageButton)sender).CommandParameter.ToString();
-            img = (ImageButton)sender;
-            int index = Convert.ToInt32(str);
+            int index = Convert.ToInt32(img.CommandParameter.ToString());
             int indexYer = WhichImageButtonOrtaKart();
             // With no case for 0, a tap after the third slot is filled plays nothing. The tapped
             // button stays as it was.

@@ -29,7 +29,6 @@ namespace find11x4p
         /// </summary>
         public int[] BilgisayarDusunSec(El4Multi bilgisayarEli)
         {
-            secilenKartlarDizisi = new int[3];
             // Set to false either once a search succeeds or after the fifth search has run.
             bool tekrarDongu = true;
             int kontrol = 1;
@@ -1165,36 +1164,30 @@ namespace find11x4p
     {
         public int KtPuan4Multi(Kart4Multi kart1, Kart4Multi kart2, Kart4Multi kart3)
         {
-            int deger;
             if (ToplamUcDeger11Mu(kart1, kart2, kart3))
             {
                 // All three summing to 11 multiplies every value. For example, 2 + 4 + 5 scores
                 // 2*4*5*10 = 400.
-                deger = kart1.GetDeger() * kart2.GetDeger() * kart3.GetDeger() * 10;
-                return deger;
+                return kart1.GetDeger() * kart2.GetDeger() * kart3.GetDeger() * 10;
             }
             else if (ToplamIkiDeger11Mu(kart1, kart2))
             {
                 // A pair summing to 11 is multiplied and the third card is added. For example, 3 +
                 // 8 + 5 scores 3*8*10 + 5 = 245.
-                deger = kart1.GetDeger() * kart2.GetDeger() * 10 + kart3.GetDeger();
-                return deger;
+                return kart1.GetDeger() * kart2.GetDeger() * 10 + kart3.GetDeger();
             }
             else if (ToplamIkiDeger11Mu(kart1, kart3))
             {
-                deger = kart1.GetDeger() * kart3.GetDeger() * 10 + kart2.GetDeger();
-                return deger;
+                return kart1.GetDeger() * kart3.GetDeger() * 10 + kart2.GetDeger();
             }
             else if (ToplamIkiDeger11Mu(kart2, kart3))
             {
-                deger = kart2.GetDeger() * kart3.GetDeger() * 10 + kart1.GetDeger();
-                return deger;
+                return kart2.GetDeger() * kart3.GetDeger() * 10 + kart1.GetDeger();
             }
             else
             {
                 // No 11 at all gives the plain sum. For example, 1 + 2 + 4 scores 7.
-                deger = kart1.GetDeger() + kart2.GetDeger() + kart3.GetDeger();
-                return deger;
+                return kart1.GetDeger() + kart2.GetDeger() + kart3.GetDeger();
             }
         }
 
@@ -1299,8 +1292,7 @@ namespace find11x4p
 
         public int KtPuan4Multi(Kart4Multi kart1, Kart4Multi kart2, Kart4Multi kart3)
         {
-            int deger = tipPuan.KtPuan4Multi(kart1, kart2, kart3);
-            return deger;
+            return tipPuan.KtPuan4Multi(kart1, kart2, kart3);
         }
     }
 
