@@ -854,8 +854,8 @@ namespace find11x4p
         /* ANA PUAN HESAPLAMA METODU */
         public void ElHesapla_Clicked(object sender, EventArgs e)
         {
-            // The button stays disabled after each click. Unshown card-selection code must enable
-            // it again, or the round cannot be scored.
+            // The button stays disabled after each click until Kart_Clicked lays the third card
+            // of the next round.
             ElHesaplaBtn.IsEnabled = false;
             /* Destede 12'den fazla kart varsa devam eden her elde */
             if (kapaliKartlar.CountOfKapaliKart() > 12)

@@ -34,7 +34,7 @@ namespace find11x4p
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // Iterate over a copy because RemovePage changes NavigationStack while looping;
                 // the count checked below is of this copy and does not drop as pages are removed.
