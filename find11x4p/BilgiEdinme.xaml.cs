@@ -1,19 +1,25 @@
-#pragma warning disable 1591
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace find11x4p {
     
     
     /// <summary>
-    ///     <para>User iface for instructions and external links.</para>
+    /// User interface for instructions and external links.
     /// </summary>
-    [Xamarin.Forms.Xaml.XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class BilgiEdinme : Xamarin.Forms.ContentPage {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class BilgiEdinme : ContentPage {
         
         public BilgiEdinme() {
             this.InitializeComponent();
-            Xamarin.Forms.NavigationPage.SetHasBackButton(this, true);
+            NavigationPage.SetHasBackButton(this, true);
             //Dil set ediyoruz ve buton texti ayarlıyoruz
-            string currentLanguage = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            string currentLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
             // Only Turkish gets the Turkish site; English and every other language fall back to
             // the English site.
             if (currentLanguage == "tr")
@@ -29,23 +35,23 @@ namespace find11x4p {
                 webSiteLink.Text = "https://en.gamestudio.example/";
             }
 
-            Xamarin.Forms.TapGestureRecognizer webTap = new Xamarin.Forms.TapGestureRecognizer();
+            TapGestureRecognizer webTap = new TapGestureRecognizer();
             webTap.Tapped += (s, e) =>
             {
                 // The tap handler reads the URL back from the label's own text, so the displayed
                 // text must stay a full absolute URI; any other text makes the Uri constructor
                 // throw inside the handler. The returned task is not awaited.
-                Xamarin.Essentials.Launcher.OpenAsync(new System.Uri((s as Xamarin.Forms.Label).Text));
+                Launcher.OpenAsync(new Uri((s as Label).Text));
             };
             webSiteLink.GestureRecognizers.Add(webTap);
 
 
             // Unlike the website link, the privacy policy link is the same for every language.
             privacyPolicyLink.Text = "https://en.gamestudio.example/privacy-policy";
-            Xamarin.Forms.TapGestureRecognizer privacyPolicyTap = new Xamarin.Forms.TapGestureRecognizer();
+            TapGestureRecognizer privacyPolicyTap = new TapGestureRecognizer();
             privacyPolicyTap.Tapped += (s, e) =>
             {
-                Xamarin.Essentials.Launcher.OpenAsync(new System.Uri((s as Xamarin.Forms.Label).Text));
+                Launcher.OpenAsync(new Uri((s as Label).Text));
             };
             privacyPolicyLink.GestureRecognizers.Add(privacyPolicyTap);
         }
@@ -60,29 +66,29 @@ namespace find11x4p {
         {
             base.OnDisappearing();
 
-            if (Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.Android) // this is a cross platform project so iOS issue needed to be fixed sepearately!
+            if (Device.RuntimePlatform == Device.Android) // this is a cross platform project so iOS issue needed to be fixed sepearately!
             {
                 // The pages.Count > 1 check uses the copy's count, which never shrinks during the
                 // loop, so it only skips removal when this page is the sole entry.
-                System.Collections.Generic.List<Xamarin.Forms.Page> pages = System.Linq.Enumerable.ToList(Navigation.NavigationStack);
-                foreach (Xamarin.Forms.Page page in pages)
-                    if (string.Compare(page.GetType().Name, "BilgiEdinme", System.StringComparison.OrdinalIgnoreCase) == 0 && pages.Count > 1)
+                List<Page> pages = Navigation.NavigationStack.ToList();
+                foreach (Page page in pages)
+                    if (string.Compare(page.GetType().Name, "BilgiEdinme", StringComparison.OrdinalIgnoreCase) == 0 && pages.Count > 1)
                         Navigation.RemovePage(page);
             }
         }
         
         //Android ve uygulama içi çıkış butonuna callback ile işlevini ataıyoruz
-        public void Cikis_Clicked(object sender, System.EventArgs e)
+        public void Cikis_Clicked(object sender, EventArgs e)
         {
 
             // The closer is resolved before the dialog; if no platform implementation is
             // registered it is null and a confirmed exit does nothing.
-            ICloseApplication closer = Xamarin.Forms.DependencyService.Get<ICloseApplication>();
+            ICloseApplication closer = DependencyService.Get<ICloseApplication>();
             // The dialog is awaited inside a main-thread callback, so the click handler itself
             // returns before the user answers.
-            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () => {
+            Device.BeginInvokeOnMainThread(async () => {
                 //Dil set ediyoruz ve buton texti ayarlıyoruz
-                string currentLanguage = System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+                string currentLanguage = CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
                 bool answer = false;
                 if (currentLanguage == "tr")
                 {
@@ -102,48 +108,47 @@ namespace find11x4p {
         }
         
         //MainPage açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void MainPage_Clicked(object sender, System.EventArgs e)
+        public void MainPage_Clicked(object sender, EventArgs e)
         {
             // Each toolbar target is wrapped in a new NavigationPage and pushed modally without
             // animation, so the pushed page gets its own toolbar and stack.
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new MainPage()), false);
+            Navigation.PushModalAsync(new NavigationPage(new MainPage()), false);
         }
         
         //Multiplayer4 açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void Multiplayer4_Clicked(object sender, System.EventArgs e)
+        public void Multiplayer4_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new Multiplayer4()), false);
+            Navigation.PushModalAsync(new NavigationPage(new Multiplayer4()), false);
         }
         
         //PuanTablosu sayfasını açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void PuanTablosu4Multi_Clicked(object sender, System.EventArgs e)
+        public void PuanTablosu4Multi_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new PuanTablosu4Multi()), false);
+            Navigation.PushModalAsync(new NavigationPage(new PuanTablosu4Multi()), false);
         }
         
         //SonOyunPuanlar sayfamızı açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void SonOyunPuanlar4Multi_Clicked(object sender, System.EventArgs e)
+        public void SonOyunPuanlar4Multi_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new SonOyunPuanlar4Multi()), false);
+            Navigation.PushModalAsync(new NavigationPage(new SonOyunPuanlar4Multi()), false);
         }
         
         //PuanBilgi sayfamızı açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void PuanBilgi4Multi2_Clicked(object sender, System.EventArgs e)
+        public void PuanBilgi4Multi2_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new PuanBilgi4Multi2()), false);
+            Navigation.PushModalAsync(new NavigationPage(new PuanBilgi4Multi2()), false);
         }
         
         //PuanBilgi sayfamızı açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void PuanBilgi4Multi_Clicked(object sender, System.EventArgs e)
+        public void PuanBilgi4Multi_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new PuanBilgi4Multi()), false);
+            Navigation.PushModalAsync(new NavigationPage(new PuanBilgi4Multi()), false);
         }
         
         //NasılOynanır sayfamızı açıp sayfamız burdayken nevigasyonu siliyoruz
-        public void NasilOynanir4Multi_Clicked(object sender, System.EventArgs e)
+        public void NasilOynanir4Multi_Clicked(object sender, EventArgs e)
         {
-            Navigation.PushModalAsync(new Xamarin.Forms.NavigationPage(new NasilOynanir4Multi()), false);
+            Navigation.PushModalAsync(new NavigationPage(new NasilOynanir4Multi()), false);
         }
     }
 }
-#pragma warning restore 1591
