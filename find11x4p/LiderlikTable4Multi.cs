@@ -14,19 +14,19 @@ namespace find11x4p
         [PrimaryKey, AutoIncrement]
         public int Bar4MultiPuanID { get; set; }
 
-        public int SizPuan { get; set; }//puan int olarak sizin puan olarak kayýtlý
+        public int SizPuan { get; set; }//puan int olarak sizin puan olarak kayıtlı
 
-        public int PunUstaPuan { get; set; }//puan int olarak punusta puan olarak kayýtlý
+        public int PunUstaPuan { get; set; }//puan int olarak punusta puan olarak kayıtlı
 
-        public int DegMatik { get; set; }//puan int olarak Deðiþmatik puan olarak kayýtlý
+        public int DegMatik { get; set; }//puan int olarak Değişmatik puan olarak kayıtlı
 
-        public int SomakPuan { get; set; }//puan int olarak somak puan olarak kayýtlý
+        public int SomakPuan { get; set; }//puan int olarak somak puan olarak kayıtlı
 
         public int ArcPuani { get; set; }
 
         public int Bar4MultiToplamPuanGun { get; set; }//puan int olarak GenelToplam 
 
-        public string PuanlamaTarihi { get; set; }//tarih nvarchar(50) olarak kayýtlý
+        public string PuanlamaTarihi { get; set; }//tarih nvarchar(50) olarak kayıtlı
 
         public int Bar4MultiToplamPuanAy { get; set; }//puan int olarak GenelToplam 
 
@@ -37,12 +37,12 @@ namespace find11x4p
         /// <summary>
         /// A two-letter code for the scoring mode that produced this row.
         /// </summary>
-        public string PuanlamaHarfi { get; set; }//puan char(2) olarak NA(Normal),DE(Deðiþmatik),PU(PunUsta),SO(Somak) ve AR olarak kayýtlý
+        public string PuanlamaHarfi { get; set; }//puan char(2) olarak NA(Normal),DE(Değişmatik),PU(PunUsta),SO(Somak) ve AR olarak kayıtlı
 
-        public int UyeAdi { get; set; }//UyeID olarak kayýtlý 
+        public int UyeAdi { get; set; }//UyeID olarak kayıtlı 
 
-        public int TahlilHamlesi { get; set; }//int olarak kayýtlý 
+        public int TahlilHamlesi { get; set; }//int olarak kayıtlı 
 
-        public int PartiSuresi { get; set; }//int olarak kayýtlý  
+        public int PartiSuresi { get; set; }//int olarak kayıtlı  
     }
 }

@@ -109,9 +109,9 @@ namespace find11x4p
             }
         }
 
-        /* Burdaki kurallar sýrasýyla yazýldý. Yukarýdan aþaðýya göre biri sonallini alýyor. Eþit ise 100 veya 150 puanlýk
-         * yükseltme fonksiyon dýþýna baþta yapýlmýþ olabilir. Bütün ihtimaller difference(eþitlik farký) arttýrma puanlarý 100
-         * puan düþük verilmiþtir. Hepsi eþit ise 150 veriyor.  */
+        /* Burdaki kurallar sırasıyla yazıldı. Yukarıdan aşağıya göre biri sonallini alıyor. Eşit ise 100 veya 150 puanlık
+         * yükseltme fonksiyon dışına başta yapılmış olabilir. Bütün ihtimaller difference(eşitlik farkı) arttırma puanları 100
+         * puan düşük verilmiştir. Hepsi eşit ise 150 veriyor.  */
 
         public int[] PuanElSiralama(int[] arrElPuanlari)
         {
@@ -127,7 +127,7 @@ namespace find11x4p
             P3BilPuan = arrElPuanlari[2];
             InsPuan = arrElPuanlari[3];
 
-            //Hepsi eþitse kýzýyorum
+            //Hepsi eşitse kızıyorum
             if (P1BilPuan == P2BilPuan && P1BilPuan == P3BilPuan && P1BilPuan == InsPuan)
             {
                 // All four equal: everyone gets 150 and the values stay equal. Because they are
@@ -150,7 +150,7 @@ namespace find11x4p
                 P3BilPuan += 200;
             }
 
-            // 3 oyuncu eþit ins büyük kýyassa
+            // 3 oyuncu eşit ins büyük kıyassa
             if (P1BilPuan == P2BilPuan && P1BilPuan == P3BilPuan && P1BilPuan < InsPuan)
             {
                 // Three computer players tie below the human. The human gets 300 and the three get
@@ -161,7 +161,7 @@ namespace find11x4p
                 InsPuan += 300;
             }
 
-            // 3 eþit values "insElPuan" = P3BilPuan küçükse
+            // 3 eşit values "insElPuan" = P3BilPuan küçükse
             if (P1BilPuan == InsPuan && P1BilPuan == P3BilPuan && P1BilPuan > P2BilPuan)
             {
                 // Three-way ties that include the human follow the same pattern. If the odd player
@@ -181,7 +181,7 @@ namespace find11x4p
                 P2BilPuan += 300;
             }
 
-            // 3 eþit P2BilP = insElPuan = P3BilPuan;
+            // 3 eşit P2BilP = insElPuan = P3BilPuan;
             if (P1BilPuan == InsPuan && P1BilPuan == P2BilPuan && P1BilPuan > P3BilPuan)
             {
                 P1BilPuan += 200;
@@ -197,7 +197,7 @@ namespace find11x4p
                 P3BilPuan += 300;
             }
 
-            // 3 eþit ElBilPuan = insElPuan = P1BilPuan;
+            // 3 eşit ElBilPuan = insElPuan = P1BilPuan;
             if (InsPuan == P3BilPuan && InsPuan == P2BilPuan && P1BilPuan < InsPuan)
             {
                 InsPuan += 200;
@@ -214,7 +214,7 @@ namespace find11x4p
             }
 
 
-            //Ýki çift eþit
+            //İki çift eşit
 
             if (P1BilPuan == P2BilPuan && P3BilPuan == InsPuan && P1BilPuan > P3BilPuan)
             {
@@ -765,11 +765,11 @@ namespace find11x4p
                 P3bilToplamPuan += P3BilPuan;
                 insToplamPuan += InsPuan;
 
-                //ELDEKÝ PUAN FARK ENTRY
+                //ELDEKİ PUAN FARK ENTRY
                 YazEntryPuanFark1(insElPuan, P1bilElPuan, P2bilElPuan, P3bilElPuan);
                 YazEntryPuanFark2(insFark, P1BilFark, P2BilFark, P3BilFark);
 
-                //ELDEKÝ PUAN ENTRY
+                //ELDEKİ PUAN ENTRY
                 YazEntryElPuan(InsPuan, P1BilPuan, P2BilPuan, P3BilPuan);
 
                 //TOPLAM PUAN ENTRY
@@ -778,7 +778,7 @@ namespace find11x4p
 
             else // Çarpan sistemi
             {
-                // P1-P2-P3 ve insan'ýn toplam puanlarý
+                // P1-P2-P3 ve insan'ın toplam puanları
                 P1bilToplamPuan += (P1BilPuan * 2);
                 // On the last round everything shown and added is doubled. The totals get twice
                 // the bonus-included value, so a 320 adds 640.
@@ -786,14 +786,14 @@ namespace find11x4p
                 P3bilToplamPuan += (P3BilPuan * 2);
                 insToplamPuan += (InsPuan * 2);
 
-                //ELDEKÝ PUAN FARK ENTRY
+                //ELDEKİ PUAN FARK ENTRY
                 YazEntryPuanFark1(insElPuan * 2, P1bilElPuan * 2, P2bilElPuan * 2, P3bilElPuan * 2);
 
                 // The difference is doubled as well, so the displayed difference stays equal to
                 // the doubled value minus the doubled raw value.
                 YazEntryPuanFark2(insFark * 2, P1BilFark * 2, P2BilFark * 2, P3BilFark * 2);
 
-                //ELDEKÝ PUAN ENTRY
+                //ELDEKİ PUAN ENTRY
                 YazEntryElPuan((InsPuan * 2), (P1BilPuan * 2), (P2BilPuan * 2), (P3BilPuan * 2));
 
                 //TOPLAM PUAN ENTRY
@@ -865,7 +865,7 @@ namespace find11x4p
                 KapaliKartDagit();
                 BilgisayarinSectigiKartlar();
             }
-            /* Destede 12 kart kaldý ise turnuvadaki son eldeki silinen 0 kartlarý oraya yerleþtiriyorum */
+            /* Destede 12 kart kaldı ise turnuvadaki son eldeki silinen 0 kartları oraya yerleştiriyorum */
             else if (kapaliKartlar.CountOfKapaliKart() == 12)
             {
                 OrtaKartImgSrcRemove();
@@ -873,7 +873,7 @@ namespace find11x4p
                 SonElKapaliKartDagit();
                 BilgisayarinSectigiKartlar();
             }
-            /* Oyunun bittiði turnuva puan aþamasý */
+            /* Oyunun bittiği turnuva puan aşaması */
             else if (kapaliKartlar.CountOfKapaliKart() == 0)
             {
                 // SonElMi must be set before SonElPuanGoster, because that method calls
@@ -888,10 +888,10 @@ namespace find11x4p
             }
         }
 
-        /* Multiplayer toplam turnuva puaný */
+        /* Multiplayer toplam turnuva puanı */
         public async Task InsertLeaderBoardAsync()
         {
-            /* Multiplayer puanlarý kaydediliyor */
+            /* Multiplayer puanları kaydediliyor */
             lBoard = new LiderlikTable4Multi
             {
                 SizPuan = lbSizPuan,
@@ -903,8 +903,8 @@ namespace find11x4p
             await App.SQLiteDb4Multi.SaveItemAsync(lBoard);
         }
 
-        #region BÝLGÝSAYAR_VE_KULLANICI_ELLERÝ
-        /* ÜÇ OYNAYANLIK ÝLK BODLARIN ÝNSAN TARAFINDAN BAKILMIÞ KARTLARIN PUAN ÝÞLEMLERÝ BURADA YAPILIYOR */
+        #region BİLGİSAYAR_VE_KULLANICI_ELLERİ
+        /* ÜÇ OYNAYANLIK İLK BODLARIN İNSAN TARAFINDAN BAKILMIŞ KARTLARIN PUAN İŞLEMLERİ BURADA YAPILIYOR */
         public int GoInsPuanTable()
         {
             // Builds a score object from the human's three selected card values and returns its
@@ -912,7 +912,7 @@ namespace find11x4p
             insKartPuan = new KartPuan4Multi(elinsKartPuan1, elinsKartPuan2, elinsKartPuan3);
             return insKartPuan.ToplamPuan();
         }
-        /* Seçilen üç kartýn problar yardýmýyla toplam puanlamasýnýn izlendiði fonksiyon */
+        /* Seçilen üç kartın problar yardımıyla toplam puanlamasının izlendiği fonksiyon */
         public int P1GoBilPuanTable()
         {
             P1bilKartPuan = new KartPuan4Multi(P1elbilKartPuan1, P1elbilKartPuan2, P1elbilKartPuan3);
