@@ -939,11 +939,11 @@ namespace find11x4p
             Kart4Multi P1bilKart, P2bilKart, P3bilKart;
 
             /* İnsanın seçilen ilk kartı desteden gelen kart ile güncelleniyor */
-            Kart4Multi kInGid = kapaliKartlar.UstKart(); kapaliKartlar.KartGitti();
+            Kart4Multi insKart = kapaliKartlar.UstKart(); kapaliKartlar.KartGitti();
             // The human's refilled slot is enabled again so it can be picked in the next round.
             insanKartlar[insIndexSecilen1].IsEnabled = true;
-            insan.YerineKagitGeldi(insIndexSecilen1, kInGid);
-            KartGosterImageButton(kInGid, insanKartlar[insIndexSecilen1]);
+            insan.YerineKagitGeldi(insIndexSecilen1, insKart);
+            KartGosterImageButton(insKart, insanKartlar[insIndexSecilen1]);
             /* Bot 1 */
             P1bilKart = kapaliKartlar.UstKart(); kapaliKartlar.KartGitti();
             bilgisayarP1.YerineKagitGeldi(P1bilIndexSecilen1, P1bilKart);
