@@ -182,7 +182,7 @@ namespace find11x4p
             /// </summary>
             public bool JokerVarmi(Kart4Multi kart1, Kart4Multi kart2, Kart4Multi kart3)
         {
-            if ( !((kart1.GetDeger() != 10) && (kart2.GetDeger() !=10))|| kart3.GetDeger() == 10 )
+            if (kart1.GetDeger() == 10 || kart2.GetDeger() == 10 || kart3.GetDeger() == 10)
             {
                 return true;
             }
